@@ -3,6 +3,8 @@ using NRWSliderWebPart;
 using Microsoft.SharePoint;
 using System;
 using System.Linq;
+using System.IO;
+using System.Web.UI;
 using NRWSliderWebPart.Model;
 namespace NRWTest
 {
@@ -143,11 +145,9 @@ namespace NRWTest
             Assert.AreEqual(this.ListTestName, list.Title, "Sorry, List names are different");
         }
         [Test]
-        [ExpectedException(typeof(Exception))]
         public void GetSPList_UnSuccess()
         {
-            SPList list = utility.GetSPList(this.Url, "asdas");
-            Assert.AreEqual(this.ListTestName, list.Title, "Sorry, List names are different");
+            Assert.Throws<Exception>(() => utility.GetSPList(this.Url, "asdas"));
         }
         [Test]
         public void GetListItem_Success()
@@ -182,6 +182,32 @@ namespace NRWTest
             int expected = 2;
             var ret = retrieve.GetTopNews(expected, Url, ListTestName);
             Assert.AreEqual(expected, ret.Count(), "Result is different!");
+        }
+    }
+    [TestFixture]
+    public class SliderTest : TestNRWNewsBase
+    {
+        [Test]
+        public void RenderTopNews_Success()
+        {
+            NRWNew nNew = new NRWNew()
+            {
+                Title = "New 3",
+                ShortDescription = "Description 3",
+                NewUrl = "http://news.example/newurl3",
+                Image = "http://news.example/newpicture3",
+                Thumbnail = "http://news.example/newthumbpicture3",
+            };
+            new ContributeNews().InsertNew(nNew, Url, ListTestName);
+
+            NRWSlider slider = new NRWSlider() { Url = Url, ListName = ListTestName, NewsCount = 2 };
+            StringWriter markup = new StringWriter();
+            slider.RenderControl(new HtmlTextWriter(markup));
+            string html = markup.ToString();
+            foreach (string value in new[] { nNew.Title, nNew.ShortDescription, nNew.NewUrl, nNew.Image, nNew.Thumbnail, New2.Title })
+                StringAssert.Contains(value, html, "Sorry, a value of the newest news is missing");
+            Assert.IsFalse(html.Contains(New1.Title), "Sorry, an older new is shown");
+            Assert.Less(html.IndexOf(nNew.Title), html.IndexOf(New2.Title), "Sorry, the newest new is not first");
         }
     }
 }
