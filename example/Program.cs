@@ -1,6 +1,5 @@
 // The example does SharePoint's part on the in-memory stand-in: it makes a news list, contributes each
-// line of standard input (title, short description, url, image, thumbnail, split by tabs), then renders
-// the NRWSlider web part with as many of the newest news as its first argument says.
+// line of standard input, then renders the NRWSlider web part, as README.md says.
 using System;
 using System.Web.UI;
 using Microsoft.SharePoint;

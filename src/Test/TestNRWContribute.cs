@@ -208,6 +208,10 @@ namespace NRWTest
                 StringAssert.Contains(value, html, "Sorry, a value of the newest news is missing");
             Assert.IsFalse(html.Contains(New1.Title), "Sorry, an older new is shown");
             Assert.Less(html.IndexOf(nNew.Title), html.IndexOf(New2.Title), "Sorry, the newest new is not first");
+            nNew.NewUrl = "javascript:alert(3)";
+            new ContributeNews().InsertNew(nNew, Url, ListTestName);
+            slider.RenderControl(new HtmlTextWriter(markup));
+            StringAssert.DoesNotContain("javascript", markup.ToString(), "Sorry, a script url is linked");
         }
     }
 }
