@@ -22,7 +22,7 @@ namespace NRWSliderWebPart
             writer.WriteLine("<ul>");
             foreach (NRWNew nNew in retrieve.GetTopNews(NewsCount, Url, ListName))
                 writer.WriteLine("<li><a href=\"{0}\"><img src=\"{1}\" />{2}</a><p>{3}</p><img src=\"{4}\" /></li>",
-                    Array.ConvertAll<string, string>(new[] { Regex.IsMatch(nNew.NewUrl ?? "", "(?i)^(https?:|[^:]*([/?#]|$))") ? nNew.NewUrl : "#",
+                    Array.ConvertAll(new[] { Regex.IsMatch(nNew.NewUrl ?? "", "(?i)^(https?:|[^:]*([/?#]|$))") ? nNew.NewUrl : "#",
                     nNew.Image, nNew.Title, nNew.ShortDescription, nNew.Thumbnail },
                     HttpUtility.HtmlEncode));
             writer.WriteLine("</ul>");
